@@ -82,11 +82,11 @@ public static class Program
             case "enter":
             case "exit":
             case "hit":
-                Collider what = Collider(names.Length > 0 ? names[0] : string.Empty);
-                Collider who = Collider(names.Length > 1 ? names[1] : "ball");
+                string whatName = names.Length > 0 ? names[0] : string.Empty, whoName = names.Length > 1 ? names[1] : "ball";
+                Collider what = Collider(whatName), who = Collider(whoName);
                 if (what == null || who == null)
                 {
-                    return words[0] + ": no collider " + (what == null ? (names.Length > 0 ? names[0] : "named") : names[1]);
+                    return words[0] + ": nothing to touch named '" + (what == null ? whatName : whoName) + "'";
                 }
                 if (words[0] != "exit")
                 {
