@@ -13,10 +13,11 @@ public class CheeringSound : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each call starts its own coroutine, so overlapping calls can fight over the volume.
+    /// A new call stops the earlier one, so the newest cheer sets the volume for its whole time.
     /// </summary>
     public void PlayCheering(float time)
     {
+        this.StopAllCoroutines();
         this.StartCoroutine(PlaySound(time));
     }
 

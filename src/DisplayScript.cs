@@ -24,11 +24,13 @@ public class DisplayScript : MonoBehaviour {
 	
     public void DisplayText(string text, float time)
     {
+        this.StopAllCoroutines();
         this.StartCoroutine(CoDisplay(text, time));
     }
 
     /// <summary>
-    /// Overlapping calls are not queued; an earlier call's timeout can clear a newer message early.
+    /// Overlapping calls are not queued; a new call stops the earlier one, so the newest message keeps
+    /// the display for its whole time.
     /// </summary>
     private IEnumerator CoDisplay(string text, float time)
     {

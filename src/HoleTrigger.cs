@@ -33,6 +33,7 @@ public class HoleTrigger : MonoBehaviour {
             other.attachedRigidbody.velocity /= 2f;
             player = null;
             hold = false;
+            keep = true;
             guard.enabled = false;
         }
     }
@@ -49,7 +50,7 @@ public class HoleTrigger : MonoBehaviour {
     {
         if(player != null)
         {
-            // After the first firing, keep stays false, so no later ball is held down in the hole.
+            // The fired ball is no longer held down; keep is set back when it leaves the hole.
             keep = false;
             player.AddForce(force);
         }
