@@ -118,7 +118,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, F, R, UpArrow, DownArrow, RightArrow, LeftArrow
+        None, F, R
     }
 
     public static class Debug
