@@ -190,7 +190,16 @@ public static class Program
 
     static void Print()
     {
-        foreach (KeyValuePair<string, string> pair in State())
+        Dictionary<string, string> state = State();
+        foreach (string name in new List<string>(shown.Keys))
+        {
+            if (!state.ContainsKey(name))
+            {
+                Console.WriteLine(name + ": gone");
+                shown.Remove(name);
+            }
+        }
+        foreach (KeyValuePair<string, string> pair in state)
         {
             string before;
             if (!shown.TryGetValue(pair.Key, out before) || before != pair.Value)
