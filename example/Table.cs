@@ -173,7 +173,6 @@ public static class Table
         start.die = die;
         start.bgm = Part<AudioSource>("Music", start);
         start.bgm.volume = 0.5f;
-        start.bgm.isPlaying = true;
         Part<InstructrionsScript>("Rules", null, -6, 1, -14).gameObject.AddComponent<Animator>();
     }
 
@@ -225,7 +224,6 @@ public static class Table
         Body(ball.transform);
         BallScript script = ball.AddComponent<BallScript>();
         script.rollingSFX = ball.AddComponent<AudioSource>();
-        script.rollingSFX.volume = 0;
         script.maxVol = 20;
         Host.Prefab(ball);
         return ball;
