@@ -48,11 +48,13 @@ public class BlackBlockerScript : MonoBehaviour {
         else
         {
             col.enabled = false;
-            if (transform.position.y != down.y)
+            // The lerp by a fraction of the distance stalls a rounding step above down.y, so within
+            // 0.001 the blocker counts as down and is set back to its place.
+            if (transform.position.y - down.y > 0.001f)
             {
                 transform.position = Vector3.Lerp(transform.position, new Vector3(transform.position.x, down.y, transform.position.z), Time.deltaTime);
             }
-            else if(transform.position.y == down.y)
+            else if(transform.position.y - down.y <= 0.001f)
             {
                 if(transform.position.x != down.x)
                 {

@@ -116,6 +116,7 @@ public class JobTests : Run
         Assert.Equal(0.3f, Get<AudioSource>("Crowd").volume, 3);
         Assert.Equal("off", Shown("ReceiverLight3"));
         Assert.False(Get<BlackBlockerScript>("BlackBlocker1").active);
+        Assert.Equal(-2f, Get<Transform>("BlackBlocker1").position.x);
     }
 
     [Fact]
