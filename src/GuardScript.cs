@@ -60,8 +60,8 @@ public class GuardScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Two seconds after contact the push starts, and one second after that the guard lowers; fire
-    /// is never cleared, so any later contact is pushed right away.
+    /// Two seconds after contact the push starts, and one second after that the guard lowers; until
+    /// Reset clears fire, any later contact is pushed right away.
     /// </summary>
     private IEnumerator Fire()
     {
@@ -75,5 +75,6 @@ public class GuardScript : MonoBehaviour {
     public void Reset()
     {
         down = false;
+        fire = false;
     }
 }
