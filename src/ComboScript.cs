@@ -26,16 +26,16 @@ public class ComboScript : MonoBehaviour {
             multiplierLight.FlipSwitch(multiplierActivated);
         }
 
-        GameObject gameControllerObject = GameObject.FindGameObjectWithTag("ScoreController");
-        if (gameControllerObject != null)
+        GameObject controllerObject = GameObject.FindGameObjectWithTag("ScoreController");
+        if (controllerObject != null)
         {
-            scoreController = gameControllerObject.GetComponent<ScoreController>();
+            scoreController = controllerObject.GetComponent<ScoreController>();
         }
 
-        gameControllerObject = GameObject.FindGameObjectWithTag("GameController");
-        if (gameControllerObject != null)
+        controllerObject = GameObject.FindGameObjectWithTag("GameController");
+        if (controllerObject != null)
         {
-            gameController = gameControllerObject.GetComponent<GameController>();
+            gameController = controllerObject.GetComponent<GameController>();
         }
     }
 
@@ -112,7 +112,7 @@ public class ComboScript : MonoBehaviour {
         {
             foreach (RedBlockerScript blocker in parts)
             {
-                blocker.SetOnOff(!onOff); ;
+                blocker.SetOnOff(!onOff);
             }
 
             onOff = !onOff;
