@@ -22,8 +22,8 @@ public class RedBlockerScript : MonoBehaviour {
         }
     }
 
-    public void SetOnOff(bool par) {
-        onOff = par;
+    public void SetOnOff(bool on) {
+        onOff = on;
         myLight.FlipSwitch(onOff);
     }
 
