@@ -108,10 +108,9 @@ public class HighScores : MonoBehaviour {
     {
         int[] scores = HighScoresContainer.instance.scores;
         string[] names = HighScoresContainer.instance.names;
-        int i;
         // Ten entries are read because the loop follows the container's array length, under the
         // keys name0..name9 and score0..score9.
-        for (i = 0; i < scores.Length; i++)
+        for (int i = 0; i < scores.Length; i++)
         {
             names[i] = PlayerPrefs.GetString("name" + i);
             scores[i] = PlayerPrefs.GetInt("score" + i);
