@@ -3,7 +3,7 @@ using UnityEngine;
 public class InstructrionsScript : MonoBehaviour {
     private CameraScript cs;
     private GameController gc;
-    private bool looking, over;
+    private bool looking;
     private float time;
     private Animator anim;
 	// Use this for initialization
