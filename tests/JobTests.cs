@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of the table, in the order of DESIGN.md.</summary>
+/// <summary>One test for each thing the table does, in the order of play.</summary>
 public class JobTests : Run
 {
     [Fact]
